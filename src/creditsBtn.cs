@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class creditsBtn : MonoBehaviour {
+
+	public void doCredits(){
+		Application.LoadLevel("credits");
+	}
+}
