@@ -93,7 +93,7 @@ static Texture2D pose;
 		Ask(1, "Why do you want to work here?", "I love what you make.", "I need the money.", "It's close to home.", 2);
 		Ask(2, "What is your greatest weakness?", "I work too hard.", "Mornings.", "I'd rather not say.", 3);
 		Ask(3, "Where do you see yourself in five years?", "Leading a team here.", "In your chair.", "Not sure yet.", 16);
-		sound = room.GetComponent(typeof(AudioSource)) as AudioSource;
+		sound = buttons.audio;
 		kat.material.mainTexture = tracking.neuTextures[0];
 	}
 
