@@ -102,6 +102,7 @@ public int followUpID3;
 			ButtonsInput.activeB = true;
 		}	
 		
+		ButtonsInput.activeB = true;
 		QTracking.curID = followUpID1;
 	    yield return null;
 	}
@@ -145,6 +146,7 @@ public int followUpID3;
 			ButtonsInput.activeB = true;
 		}
 		
+		ButtonsInput.activeB = true;
 		QTracking.curID = followUpID2;
 		yield return null;  
 	}
@@ -190,6 +192,7 @@ public int followUpID3;
 			ButtonsInput.activeB = true;
 		}
 		
+		ButtonsInput.activeB = true;
 		QTracking.curID = followUpID3;
 		yield return null;
 	}

@@ -59,6 +59,16 @@ public class Tests {
 		Assert.Equal("What is your greatest weakness?", Program.labels[0].text);
 	}
 
+	[Fact]
+	public void AnswerWithoutAudioAsksTheFollowUpWithTheButtonsFree() {
+		Program.BuildInterview();
+		((Question)GameObject.Find("Interview").GetComponent(typeof(Question))).isAudio1 = false;
+		Program.Click("1");
+		RunFrames();
+		Assert.Equal("What is your greatest weakness?", Program.labels[0].text);
+		Assert.True(ButtonsInput.activeB);
+	}
+
 	[Theory]
 	[InlineData(10, "win")]
 	[InlineData(0, "lose")]
