@@ -72,7 +72,6 @@ public int followUpID3;
 		
 		Texture2D newPose = QTracking.posPoses[Random.Range(0, QTracking.posPoses.Length)];
 		Texture2D newPoseNeg = QTracking.negPoses[Random.Range(0, QTracking.negPoses.Length)];
-		Texture2D newPoseNeu = QTracking.neuPoses[Random.Range(0, QTracking.neuPoses.Length)];
 		
 		if(answer1Pos == true && isAudio1 == true){
 			QTracking.score += 20;
@@ -116,7 +115,6 @@ public int followUpID3;
 		
 		Texture2D newPose = QTracking.posPoses[Random.Range(0, QTracking.posPoses.Length)];
 		Texture2D newPoseNeg = QTracking.negPoses[Random.Range(0, QTracking.negPoses.Length)];
-		Texture2D newPoseNeu = QTracking.neuPoses[Random.Range(0, QTracking.neuPoses.Length)];
 		
 		if(answer2Pos == true && isAudio2 == true){
 			QTracking.score += 20;
@@ -160,7 +158,6 @@ public int followUpID3;
 		
 		Texture2D newPose = QTracking.posPoses[Random.Range(0, QTracking.posPoses.Length)];
 		Texture2D newPoseNeg = QTracking.negPoses[Random.Range(0, QTracking.negPoses.Length)];
-		Texture2D newPoseNeu = QTracking.neuPoses[Random.Range(0, QTracking.neuPoses.Length)];
 		
 
 		
